@@ -1,0 +1,6 @@
+namespace WebApplication1.Data
+{
+    public class SaveService
+    {
+    }
+}
