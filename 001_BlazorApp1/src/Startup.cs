@@ -5,10 +5,11 @@ namespace BlazorApp1
     public class Startup
     {
         /// <summary>
-        /// No services are registered; components get only the defaults.
+        /// Registers the product service that the product pages inject.
         /// </summary>
         public void ConfigureServices(IServiceCollection services)
         {
+            services.AddSingleton<Data.ProductManagementService>();
         }
         public void Configure(Microsoft.AspNetCore.Components.Builder.IComponentsApplicationBuilder app)
         {

@@ -24,12 +24,12 @@ namespace BlazorApp1.Pages.Calculators {
     [Microsoft.AspNetCore.Components.LayoutAttribute(typeof(BlazorApp1.Shared.MainLayout))]
     [Microsoft.AspNetCore.Components.RouteAttribute("/agecalculator")]
     public class AgeCalculator : Microsoft.AspNetCore.Components.ComponentBase {
-        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.RenderTree.RenderTreeBuilder __builder) {
+        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder) {
             __builder.OpenElement(0, "p");
             __builder.AddContent(1, "Birthdate: ");
             __builder.OpenElement(2, "input");
             // Any change to the birth date recalculates the age at once.
-            __builder.AddAttribute(3, "onchange", EventCallback.Factory.Create<UIChangeEventArgs>(this, __e =>
+            __builder.AddAttribute(3, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, __e =>
             {
                 // Convert.ToDateTime parses the input's value with the current culture.
                 birthdate = Convert.ToDateTime(__e.Value);
@@ -57,7 +57,7 @@ namespace BlazorApp1.Pages.Calculators {
 
             __builder.OpenElement(13, "p");
             __builder.OpenElement(14, "button");
-            __builder.AddAttribute(15, "onclick", EventCallback.Factory.Create<UIMouseEventArgs>(this, new Action(InsertToday)));
+            __builder.AddAttribute(15, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new Action(InsertToday)));
             __builder.AddContent(16, "Insert today");
             __builder.CloseElement();
             __builder.CloseElement();

@@ -5,6 +5,7 @@ using BlazorApp1.Data;
 using BlazorApp1.DataModels;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.RenderTree;
+using Microsoft.AspNetCore.Components.Rendering;
 
 namespace BlazorApp1.Pages
 {

@@ -9,7 +9,7 @@ namespace BlazorApp1.Pages.AdvancedPages
     [Route("/advancedpage1/{param1}")]
     public class AdvancedPage1WithParams : ComponentBase
     {
-        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.RenderTree.RenderTreeBuilder builder)
+        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder builder)
         {
             builder.AddMarkupContent(0, "<p>This is the advanced page 1</p>\r\n");
             builder.OpenElement(1, "p");

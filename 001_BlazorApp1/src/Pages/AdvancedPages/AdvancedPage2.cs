@@ -11,7 +11,7 @@ namespace BlazorApp1.Pages.AdvancedPages
     [Route("/advancedpage2")]
     public class AdvancedPage2 : ComponentBase
     {
-        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.RenderTree.RenderTreeBuilder builder)
+        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder builder)
         {
             builder.AddMarkupContent(0, "<p>This is the advanced page 2</p>\r\n");
             // Skips the parameter paragraph entirely when no segment was given; fixed sequence

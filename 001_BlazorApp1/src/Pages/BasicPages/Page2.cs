@@ -11,14 +11,14 @@ namespace BlazorApp1.Pages.BasicPages
     [Route("/page2")]
     public class Page2 : ComponentBase
     {
-        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.RenderTree.RenderTreeBuilder builder)
+        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder builder)
         {
             // Sequence numbers must stay fixed per call site so the diff between renders matches
             // elements correctly.
             builder.AddMarkupContent(0, "<p>Basic page 2</p>\r\n");
             builder.OpenElement(1, "p");
             builder.OpenElement(2, "button");
-            builder.AddAttribute(3, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.UIMouseEventArgs>((object)this, new Action(TestNavigate)));
+            builder.AddAttribute(3, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>((object)this, new Action(TestNavigate)));
             builder.AddContent(4, "Go to page 1");
             builder.CloseElement();
             builder.CloseElement();
@@ -32,6 +32,6 @@ namespace BlazorApp1.Pages.BasicPages
         }
 
         [Inject]
-        private IUriHelper uriHelper { get; set; }
+        private NavigationManager uriHelper { get; set; }
     }
 }

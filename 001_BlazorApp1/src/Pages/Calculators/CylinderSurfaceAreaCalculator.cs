@@ -8,7 +8,7 @@ namespace BlazorApp1.Pages.Calculators {
     [Microsoft.AspNetCore.Components.LayoutAttribute(typeof(BlazorApp1.Shared.MainLayout))]
     [Microsoft.AspNetCore.Components.RouteAttribute("/cylindersurfaceareacalculator")]
     public class CylinderSurfaceAreaCalculator : Microsoft.AspNetCore.Components.ComponentBase {
-        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.RenderTree.RenderTreeBuilder __builder) {
+        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder) {
             // Sequence numbers passed to the builder are fixed so the renderer can diff
             // consistently between renders.
             __builder.AddMarkupContent(0, "<h3>Cylinder Surface Area Calculator</h3>\r\n");
@@ -58,7 +58,7 @@ namespace BlazorApp1.Pages.Calculators {
             __builder.OpenElement(28, "p");
             __builder.AddContent(29, "A - area ");
             __builder.OpenElement(30, "button");
-            __builder.AddAttribute(31, "onclick", EventCallback.Factory.Create<UIMouseEventArgs>(this, new Action(Calculate_A)));
+            __builder.AddAttribute(31, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new Action(Calculate_A)));
             __builder.AddContent(32, "calculate A");
             __builder.CloseElement();
             __builder.CloseElement();
@@ -67,7 +67,7 @@ namespace BlazorApp1.Pages.Calculators {
             __builder.OpenElement(34, "p");
             __builder.AddContent(35, "r - radius ");
             __builder.OpenElement(36, "button");
-            __builder.AddAttribute(37, "onclick", EventCallback.Factory.Create<UIMouseEventArgs>(this, new Action(Calculate_r)));
+            __builder.AddAttribute(37, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new Action(Calculate_r)));
             __builder.AddContent(38, "calculate r");
             __builder.CloseElement();
             __builder.CloseElement();
@@ -83,7 +83,7 @@ namespace BlazorApp1.Pages.Calculators {
             __builder.OpenElement(44, "p");
             __builder.AddContent(45, "h - height ");
             __builder.OpenElement(46, "button");
-            __builder.AddAttribute(47, "onclick", EventCallback.Factory.Create<UIMouseEventArgs>(this, new Action(Calculate_h)));
+            __builder.AddAttribute(47, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new Action(Calculate_h)));
             __builder.AddContent(48, "calculate h");
             __builder.CloseElement();
             __builder.CloseElement();

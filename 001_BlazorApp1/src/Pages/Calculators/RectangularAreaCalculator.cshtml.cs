@@ -8,6 +8,8 @@ using System.Xml.Serialization;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.RenderTree;
+using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
 
 
@@ -71,7 +73,7 @@ namespace BlazorApp1.Pages.Calculators
 			builder.OpenElement(22, "p");
 			builder.AddContent(23, "A - area ");
 			builder.OpenElement(24, "button");
-			builder.AddAttribute(25, "onclick", EventCallback.Factory.Create<UIMouseEventArgs>(this, Calculate_A));
+			builder.AddAttribute(25, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, Calculate_A));
 			builder.AddContent(26, "Calculate");
 			builder.CloseElement();
 			builder.CloseElement();
@@ -80,7 +82,7 @@ namespace BlazorApp1.Pages.Calculators
 			builder.OpenElement(28, "p");
 			builder.AddContent(29, "a - side a ");
 			builder.OpenElement(30, "button");
-			builder.AddAttribute(31, "onclick", EventCallback.Factory.Create<UIMouseEventArgs>(this, Calculate_a));
+			builder.AddAttribute(31, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, Calculate_a));
 			builder.AddContent(32, "Calculate");
 			builder.CloseElement();
 			builder.CloseElement();
@@ -89,7 +91,7 @@ namespace BlazorApp1.Pages.Calculators
 			builder.OpenElement(34, "p");
 			builder.AddContent(35, "b - side b ");
 			builder.OpenElement(36, "button");
-			builder.AddAttribute(37, "onclick", EventCallback.Factory.Create<UIMouseEventArgs>(this, Calculate_b));
+			builder.AddAttribute(37, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, Calculate_b));
 			builder.AddContent(38, "Calculate");
 			builder.CloseElement();
 			builder.CloseElement();

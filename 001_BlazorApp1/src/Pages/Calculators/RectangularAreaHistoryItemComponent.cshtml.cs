@@ -5,6 +5,8 @@ using System.Threading.Tasks;
 using Microsoft.AspNetCore.Blazor;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.RenderTree;
+using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.AspNetCore.Components.Web;
 
 namespace BlazorApp1.Pages.Calculators
 {
@@ -41,7 +43,7 @@ namespace BlazorApp1.Pages.Calculators
 			
 			builder.OpenElement(12, "p");
 			builder.OpenElement(13, "button");
-			builder.AddAttribute(14, "onclick", EventCallback.Factory.Create<UIMouseEventArgs>(this, Pick));
+			builder.AddAttribute(14, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, Pick));
 			builder.AddContent(15, "Pick");
 			builder.CloseElement();
 			builder.CloseElement();

@@ -3,6 +3,8 @@ using System.Net.Http;
 using Microsoft.AspNetCore.Blazor;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.RenderTree;
+using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.AspNetCore.Components.Web;
 
 namespace BlazorApp1.Pages.Calculators
 {
@@ -58,7 +60,7 @@ namespace BlazorApp1.Pages.Calculators
 			builder.OpenElement(26, "p");
 			builder.OpenElement(27, "button");
 			// This button has no text content, so it shows empty.
-			builder.AddAttribute(28, "onclick", EventCallback.Factory.Create<UIMouseEventArgs>(this, Calculate));
+			builder.AddAttribute(28, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, Calculate));
 			builder.CloseElement();
 			builder.CloseElement();
 		}
