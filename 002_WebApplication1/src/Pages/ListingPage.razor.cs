@@ -11,8 +11,16 @@ namespace WebApplication1.Pages
     [Microsoft.AspNetCore.Components.RouteAttribute("/listingpage")]
     public class ListingPage : Microsoft.AspNetCore.Components.ComponentBase
     {        
-        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.RenderTree.RenderTreeBuilder builder)
+        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder builder)
         {
+            foreach (var item in testListItems)
+            {
+                builder.OpenComponent<WebApplication1.Pages.Components.ListItemComponent>(0);
+                builder.AddAttribute(1, "id", item.id);
+                builder.AddAttribute(2, "description", item.description);
+                builder.AddAttribute(3, "value", item.value);
+                builder.CloseComponent();
+            }
         }
         #pragma warning restore 1998
 

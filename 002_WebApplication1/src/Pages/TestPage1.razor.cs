@@ -8,9 +8,9 @@ namespace WebApplication1.Pages
         /// Filled from the {param1} and {param2} route segments by matching name.
         /// </summary>
         [Parameter]
-        private string param1 { get; set; }
+        public string param1 { get; set; }
 
         [Parameter]
-        private string param2 { get; set; }
+        public string param2 { get; set; }
     }
 }

@@ -24,14 +24,14 @@ namespace WebApplication1.Pages.Components
         /// Sequence numbers must stay fixed per element so the diff algorithm can match frames
         /// between renders.
         /// </summary>
-        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.RenderTree.RenderTreeBuilder builder)
+        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder builder)
         {
             builder.OpenElement(0, "div");
             builder.AddAttribute(1, "style", "float:left;width:100%;");
             builder.AddMarkupContent(2, "\r\n    ");
             builder.OpenElement(3, "p");
             builder.OpenElement(4, "button");
-            builder.AddAttribute<Microsoft.AspNetCore.Components.UIMouseEventArgs>(5, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.UIMouseEventArgs>((System.Object)this, new System.Func<System.Threading.Tasks.Task>(this.RemoveClicked)));
+            builder.AddAttribute<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(5, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>((System.Object)this, new System.Func<System.Threading.Tasks.Task>(this.RemoveClicked)));
             builder.AddContent(6, "Remove");
             builder.CloseElement();
             builder.CloseElement();
@@ -39,21 +39,21 @@ namespace WebApplication1.Pages.Components
             builder.AddMarkupContent(8, "<p>description:</p>\r\n    ");
             builder.OpenElement(9, "p");
             builder.OpenElement(10, "input");
-            builder.AddAttribute<Microsoft.AspNetCore.Components.UIChangeEventArgs>(11, "onchange", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.UIChangeEventArgs>((System.Object)this, new System.Func<Microsoft.AspNetCore.Components.UIChangeEventArgs, System.Threading.Tasks.Task>(this.DescriptionChanged)));
+            builder.AddAttribute<Microsoft.AspNetCore.Components.ChangeEventArgs>(11, "onchange", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.ChangeEventArgs>((System.Object)this, new System.Func<Microsoft.AspNetCore.Components.ChangeEventArgs, System.Threading.Tasks.Task>(this.DescriptionChanged)));
             builder.CloseElement();
             builder.CloseElement();
             builder.AddMarkupContent(12, "\r\n    ");
             builder.AddMarkupContent(13, "<p>value:</p>\r\n    ");
             builder.OpenElement(14, "p");
             builder.OpenElement(15, "input");
-            builder.AddAttribute<Microsoft.AspNetCore.Components.UIChangeEventArgs>(16, "onchange", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.UIChangeEventArgs>((System.Object)this, new System.Action<Microsoft.AspNetCore.Components.UIChangeEventArgs>(this.ValueChanged)));
+            builder.AddAttribute<Microsoft.AspNetCore.Components.ChangeEventArgs>(16, "onchange", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.ChangeEventArgs>((System.Object)this, new System.Action<Microsoft.AspNetCore.Components.ChangeEventArgs>(this.ValueChanged)));
             builder.CloseElement();
             builder.CloseElement();
             builder.AddMarkupContent(17, "\r\n\r\n    ");
             builder.AddMarkupContent(18, "<p>tax:</p>\r\n    ");
             builder.OpenElement(19, "p");
             builder.OpenElement(20, "input");
-            builder.AddAttribute<Microsoft.AspNetCore.Components.UIChangeEventArgs>(21, "onchange", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.UIChangeEventArgs>((System.Object)this, new System.Action<Microsoft.AspNetCore.Components.UIChangeEventArgs>(this.TaxChanged)));
+            builder.AddAttribute<Microsoft.AspNetCore.Components.ChangeEventArgs>(21, "onchange", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.ChangeEventArgs>((System.Object)this, new System.Action<Microsoft.AspNetCore.Components.ChangeEventArgs>(this.TaxChanged)));
             builder.CloseElement();
             builder.CloseElement();
             builder.AddMarkupContent(22, "\r\n\r\n    ");
@@ -121,13 +121,13 @@ namespace WebApplication1.Pages.Components
             await OnRemove.InvokeAsync(_itemid);
         }
 
-        private async System.Threading.Tasks.Task DescriptionChanged(Microsoft.AspNetCore.Components.UIChangeEventArgs args)
+        private async System.Threading.Tasks.Task DescriptionChanged(Microsoft.AspNetCore.Components.ChangeEventArgs args)
         {
             await OnDescriptionChange.InvokeAsync(new KeyValuePair<string,string>(_itemid, (string)args.Value));
         }
 
-        private void ValueChanged(Microsoft.AspNetCore.Components.UIChangeEventArgs args) => this.ReeveluateAfterValueChange(System.Convert.ToDouble(args.Value));
+        private void ValueChanged(Microsoft.AspNetCore.Components.ChangeEventArgs args) => this.ReeveluateAfterValueChange(System.Convert.ToDouble(args.Value));
 
-        private void TaxChanged(Microsoft.AspNetCore.Components.UIChangeEventArgs args) => this.ReeveluateAfterTaxChange(System.Convert.ToDouble(args.Value));
+        private void TaxChanged(Microsoft.AspNetCore.Components.ChangeEventArgs args) => this.ReeveluateAfterTaxChange(System.Convert.ToDouble(args.Value));
     }
 }
