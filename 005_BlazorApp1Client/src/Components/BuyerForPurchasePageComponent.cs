@@ -25,7 +25,7 @@ namespace BlazorApp1.Client.Components
         /// Nothing is drawn until the buyer has been fetched, so the first render before the
         /// request finishes is empty, and it stays empty if the server returns null.
         /// </summary>
-        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.RenderTree.RenderTreeBuilder builder)
+        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder builder)
 			{//most of this section creates the product component but displays the data in one line as it is in a table
             if (buyer != null)
             {
@@ -71,7 +71,7 @@ namespace BlazorApp1.Client.Components
                 builder.OpenElement(29, "button");
                 // The click handler is bound through an event callback, so after SelectClicked
                 // finishes the component re-renders and picks up the new colour.
-                builder.AddAttribute(30, "onclick", EventCallback.Factory.Create<Microsoft.AspNetCore.Components.UIMouseEventArgs>(this, SelectClicked));
+                builder.AddAttribute(30, "onclick", EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, SelectClicked));
                 builder.AddContent(31, "select");
                 builder.CloseElement();
                 builder.CloseElement();

@@ -24,7 +24,7 @@ namespace BlazorApp1.Client.Components
         /// Renders nothing while the product is still null, so the fields only appear after the
         /// lookup has returned.
         /// </summary>
-        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.RenderTree.RenderTreeBuilder builder)
+        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder builder)
 		{
             // Every sequence number inside this block is fixed, which lets the renderer diff the
             // fields between renders; keep them unique and in order if fields are added.
@@ -54,7 +54,7 @@ namespace BlazorApp1.Client.Components
                 builder.OpenElement(18, "button");
                 // The delete button does not remove anything here; it only passes the id up
                 // through OnDelete, and the parent decides what deleting means.
-                builder.AddAttribute(19, "onclick", EventCallback.Factory.Create<Microsoft.AspNetCore.Components.UIMouseEventArgs>(this, delete));
+                builder.AddAttribute(19, "onclick", EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, delete));
                 builder.AddContent(20, "Delete");
                 builder.CloseElement();
                 builder.CloseElement();

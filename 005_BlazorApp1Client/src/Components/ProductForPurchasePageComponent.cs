@@ -25,7 +25,7 @@ namespace BlazorApp1.Client.Components
         /// Nothing is rendered until the product has been fetched, so the row appears only after
         /// the server responds.
         /// </summary>
-        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.RenderTree.RenderTreeBuilder builder)
+        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder builder)
 			{//most of this section creates the product component but displays the data in one line as it is in a table
             if (product != null)
             {
@@ -80,7 +80,7 @@ namespace BlazorApp1.Client.Components
                 builder.OpenElement(36, "button");
                 // Bound through an event callback so the component re-renders after the selection
                 // toggles.
-                builder.AddAttribute(37, "onclick", EventCallback.Factory.Create<Microsoft.AspNetCore.Components.UIMouseEventArgs>(this, SelectClicked));
+                builder.AddAttribute(37, "onclick", EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, SelectClicked));
                 builder.AddContent(38, "select");
                 builder.CloseElement();
                 builder.CloseElement();

@@ -13,7 +13,7 @@ namespace BlazorApp1.Client.Components
     /// </summary>
     public class PurchaseComponent : ComponentBase//component to display purchase
     {
-        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.RenderTree.RenderTreeBuilder builder)
+        protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder builder)
 		{
 			// Unlike the other components this renders even before any products arrive, so the
 			// total shows 0 until the lookups finish.

@@ -7,6 +7,8 @@ using BlazorApp1.Shared;
 using Microsoft.AspNetCore.Blazor;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.RenderTree;
+using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.AspNetCore.Components.Web;
 
 namespace BlazorApp1.Client.Pages {
 	/// <summary>
@@ -22,14 +24,14 @@ namespace BlazorApp1.Client.Pages {
 		protected override void BuildRenderTree (RenderTreeBuilder builder) {
 			builder.OpenElement(0, "p");
 			builder.OpenElement(1, "button");
-			builder.AddAttribute(2, "onclick", EventCallback.Factory.Create<UIMouseEventArgs>(this, GetTest1));
+			builder.AddAttribute(2, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, GetTest1));
 			builder.AddContent(3, "get test with object");
 			builder.CloseElement();
 			builder.CloseElement();
 			builder.AddMarkupContent(4, "\r\n");
 			builder.OpenElement(5, "p");
 			builder.OpenElement(6, "button");
-			builder.AddAttribute(7, "onclick", EventCallback.Factory.Create<UIMouseEventArgs>(this, GetTest2));
+			builder.AddAttribute(7, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, GetTest2));
 			builder.AddContent(8, "post test");
 			builder.CloseElement();
 			builder.CloseElement();

@@ -2,6 +2,8 @@ using BlazorApp1.Shared;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.CompilerServices;
 using Microsoft.AspNetCore.Components.RenderTree;
+using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
 using System;
 using System.Threading.Tasks;
@@ -39,7 +41,7 @@ namespace BlazorApp1.Client.Pages
             builder.AddMarkupContent(5, " \r\n");
             builder.OpenElement(6, "p");
             builder.OpenElement(7, "button");
-            builder.AddAttribute(8, "onclick", EventCallback.Factory.Create<UIMouseEventArgs>(this, () => { Task v = Create(); return v; }));
+            builder.AddAttribute(8, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => { Task v = Create(); return v; }));
             builder.AddContent(9, "Create");
             builder.CloseElement();
             builder.CloseElement();

@@ -3,6 +3,8 @@ using BlazorApp1.Shared;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.CompilerServices;
 using Microsoft.AspNetCore.Components.RenderTree;
+using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
 using System;
 using System.Collections.Generic;
@@ -60,7 +62,7 @@ namespace BlazorApp1.Client.Pages
             builder.AddMarkupContent(17, "\r\n");
             builder.OpenElement(18, "p");
             builder.OpenElement(19, "button");
-            builder.AddAttribute(20, "onclick", EventCallback.Factory.Create<UIMouseEventArgs>(this, () => { Task v = SubmitProduct(); return v; }));
+            builder.AddAttribute(20, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => { Task v = SubmitProduct(); return v; }));
             builder.AddContent(21, "Submit");
             builder.CloseElement();
             builder.CloseElement();
@@ -116,7 +118,7 @@ namespace BlazorApp1.Client.Pages
         /// <summary>
         /// The local list changes only if the server returns true. On false the row stays.
         /// </summary>
-        private async void Remove(string id)
+        private async Task Remove(string id)
         {
             bool removed = await http.GetJsonAsync<bool>("/api/removeproduct?id=" + id);
             if (removed)

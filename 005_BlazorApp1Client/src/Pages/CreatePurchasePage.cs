@@ -4,6 +4,8 @@ using BlazorApp1.Shared;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.CompilerServices;
 using Microsoft.AspNetCore.Components.RenderTree;
+using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.AspNetCore.Components.Web;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -59,7 +61,7 @@ namespace BlazorApp1.Client.Pages
             builder.AddMarkupContent(10, "       \r\n        ");
             builder.OpenElement(11, "p");
             builder.OpenElement(12, "button");
-            builder.AddAttribute(13, "onclick", EventCallback.Factory.Create<UIMouseEventArgs>(this, () => { Task v = RefreshBuyers(); return v; }));
+            builder.AddAttribute(13, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => { Task v = RefreshBuyers(); return v; }));
             builder.AddContent(14, "Refresh buyers");
             builder.CloseElement();
             builder.CloseElement();
@@ -90,7 +92,7 @@ namespace BlazorApp1.Client.Pages
             builder.AddMarkupContent(27, "\r\n        ");
             builder.OpenElement(28, "p");
             builder.OpenElement(29, "button");
-            builder.AddAttribute(30, "onclick", EventCallback.Factory.Create<UIMouseEventArgs>(this, () => { Task v = RefreshProducts(); return v; }));
+            builder.AddAttribute(30, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => { Task v = RefreshProducts(); return v; }));
             builder.AddContent(31, "Refresh products");
             builder.CloseElement();
             builder.CloseElement();
@@ -101,7 +103,7 @@ namespace BlazorApp1.Client.Pages
             builder.AddAttribute(35, "style", "float:left;width:33%;");
             builder.AddMarkupContent(36, "\r\n ");
             builder.OpenElement(37, "button");
-            builder.AddAttribute(38, "onclick", EventCallback.Factory.Create<UIMouseEventArgs>(this, SubmitPurchase));
+            builder.AddAttribute(38, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, SubmitPurchase));
             builder.AddContent(39, "Create purchase");
             builder.CloseElement();
             builder.AddMarkupContent(40, "\r\n    \r\n");
@@ -134,6 +136,8 @@ namespace BlazorApp1.Client.Pages
         /// </summary>
         private async System.Threading.Tasks.Task RefreshBuyers()
         {
+            // Emptied first, so the rows are made anew and fetch each buyer's current total spent.
+            buyers = new List<string>();
             buyers = await http.GetJsonAsync<List<string>>("api/getbuyerlist");
         }
 
