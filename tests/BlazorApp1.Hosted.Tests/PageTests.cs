@@ -55,7 +55,7 @@ namespace BlazorApp1.Hosted.Tests
             cut.Find("button").Click();
             cut.WaitForAssertion(() => Assert.Equal("0", cut.FindAll("input")[2].GetAttribute("value")));
 
-            cut.InvokeAsync(() => cut.FindAll("p").First(p => p.TextContent == "id: " + stored.id)
+            await cut.InvokeAsync(() => cut.FindAll("p").First(p => p.TextContent == "id: " + stored.id)
                 .NextElementSibling.NextElementSibling.NextElementSibling.NextElementSibling.QuerySelector("button").Click());
             cut.WaitForAssertion(() => Assert.DoesNotContain("id: " + stored.id, cut.Markup));
             Assert.DoesNotContain(stored.id, await http.GetFromJsonAsync<List<string>>("/api/getproductlist"));
