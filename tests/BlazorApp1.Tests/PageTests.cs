@@ -31,17 +31,28 @@ namespace BlazorApp1.Tests
         }
 
         [Fact]
-        public void AgeCalculatorDividesDaysBy365AndInsertTodayChangesToOnly()
+        public void AgeCalculatorDividesDaysBy365AndRecalculatesWhenToChanges()
         {
             var cut = Render<AgeCalculator>();
-            var inputs = cut.FindAll("input");
-            inputs[1].Change("2025-12-15");
             cut.FindAll("input")[0].Change("1965-12-15");
+            cut.FindAll("input")[1].Change("2025-12-15");
             Assert.Contains("Age: 60.04109589041096", cut.Markup);
 
             cut.Find("button").Click();
 
             Assert.Equal(System.DateTime.Now.ToString("yyyy-MM-dd"), cut.FindAll("input")[1].GetAttribute("value"));
+            Assert.DoesNotContain("Age: 60.04109589041096", cut.Markup);
+        }
+
+        [Fact]
+        public void AgeCalculatorKeepsTheBirthDateWhenItsInputIsCleared()
+        {
+            var cut = Render<AgeCalculator>();
+            cut.FindAll("input")[1].Change("2025-12-15");
+            cut.FindAll("input")[0].Change("1965-12-15");
+
+            cut.FindAll("input")[0].Change("");
+
             Assert.Contains("Age: 60.04109589041096", cut.Markup);
         }
 

@@ -31,8 +31,9 @@ namespace BlazorApp1.Pages.Calculators {
             // Any change to the birth date recalculates the age at once.
             __builder.AddAttribute(3, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, __e =>
             {
-                // Convert.ToDateTime parses the input's value with the current culture.
-                birthdate = Convert.ToDateTime(__e.Value);
+                // Parses the input's value with the current culture; an emptied input keeps the
+                // previous birth date.
+                if (DateTime.TryParse(__e.Value?.ToString(), out var parsed)) birthdate = parsed;
                 Calculate();
             }));
             __builder.AddAttribute(4, "type", "date");
@@ -47,9 +48,8 @@ namespace BlazorApp1.Pages.Calculators {
             // The yyyy-MM-dd invariant format matches what a date input expects for its value
             // attribute.
             __builder.AddAttribute(10, "value", BindConverter.FormatValue(To, "yyyy-MM-dd", CultureInfo.InvariantCulture));
-            // Changing To only stores the new date; the age is not recalculated until the birth
-            // date changes again.
-            __builder.AddAttribute(11, "onchange", EventCallback.Factory.CreateBinder(this, new Action<DateTime>(__value => To = __value), To, "yyyy-MM-dd", CultureInfo.InvariantCulture));
+            // Changing To stores the new date and recalculates the age.
+            __builder.AddAttribute(11, "onchange", EventCallback.Factory.CreateBinder(this, new Action<DateTime>(__value => { To = __value; Calculate(); }), To, "yyyy-MM-dd", CultureInfo.InvariantCulture));
             __builder.SetUpdatesAttributeName("value");
             __builder.CloseElement();
             __builder.CloseElement();
@@ -75,8 +75,8 @@ namespace BlazorApp1.Pages.Calculators {
         DateTime To = DateTime.Now;
         void InsertToday()
         {
-            // Only To is updated here; the displayed age is not recalculated.
             To = DateTime.Now;
+            Calculate();
         }
         double age;
         void Calculate()
