@@ -71,6 +71,19 @@ namespace WebApplication1.Tests
         }
 
         [Fact]
+        public void SalesItemAddsTheTaxPercentToTheValueAndTakesAClearedFieldAsZero()
+        {
+            var cut = Render<WebApplication1.Pages.Components.SalesItem>(p => p.Add(x => x._itemid, "line1"));
+            cut.FindAll("input")[1].Change("200");
+            cut.FindAll("input")[2].Change("25");
+            Assert.Equal("250", cut.FindAll("p")[8].TextContent);
+
+            cut.FindAll("input")[1].Change("");
+
+            Assert.Equal("0", cut.FindAll("p")[8].TextContent);
+        }
+
+        [Fact]
         public void ListingPageShowsItsEntry()
         {
             var cut = Render<ListingPage>();

@@ -126,8 +126,9 @@ namespace WebApplication1.Pages.Components
             await OnDescriptionChange.InvokeAsync(new KeyValuePair<string,string>(_itemid, (string)args.Value));
         }
 
-        private void ValueChanged(Microsoft.AspNetCore.Components.ChangeEventArgs args) => this.ReeveluateAfterValueChange(System.Convert.ToDouble(args.Value));
+        // An emptied or non-numeric field counts as 0.
+        private void ValueChanged(Microsoft.AspNetCore.Components.ChangeEventArgs args) => this.ReeveluateAfterValueChange(double.TryParse((string)args.Value, out var newvalue) ? newvalue : 0);
 
-        private void TaxChanged(Microsoft.AspNetCore.Components.ChangeEventArgs args) => this.ReeveluateAfterTaxChange(System.Convert.ToDouble(args.Value));
+        private void TaxChanged(Microsoft.AspNetCore.Components.ChangeEventArgs args) => this.ReeveluateAfterTaxChange(double.TryParse((string)args.Value, out var newvalue) ? newvalue : 0);
     }
 }
