@@ -90,6 +90,36 @@ namespace BlazorApp1.Hosted.Tests
         }
 
         [Fact]
+        public void CreatePurchaseAlertsWhenTheServerCannotBeReached()
+        {
+            var cut = Render<CreatePurchasePage>();
+            server.Dispose();
+
+            cut.FindAll("button").First(b => b.TextContent == "Create purchase").Click();
+
+            cut.WaitForAssertion(() => JSInterop.VerifyInvoke("alert"));
+        }
+
+        [Fact]
+        public async Task PurchaseLookupShowsEachPurchasesProductsOnceAcrossRenders()
+        {
+            var pen = await StoreProduct(2.5);
+            var purchase = new PurchaseModel { id = NewId(), buyer = NewId(), datecreated = System.DateTime.UtcNow, products = new List<string> { pen.id } };
+            await http.PostAsJsonAsync("/api/createpurchase", purchase);
+            var cut = Render<PurchaseLookupPage>();
+            cut.WaitForAssertion(() => Assert.Contains(cut.FindComponents<BlazorApp1.Client.Components.PurchaseComponent>(), c => c.Instance.id == purchase.id));
+            var row = cut.FindComponents<BlazorApp1.Client.Components.PurchaseComponent>().Single(c => c.Instance.id == purchase.id);
+            row.WaitForAssertion(() => Assert.Contains("total: 2.5", row.Markup));
+            var renders = row.RenderCount;
+
+            cut.Render();
+
+            row.WaitForState(() => row.RenderCount >= renders + 2);
+            Assert.Single(row.FindAll("p"), p => p.TextContent == "id: " + pen.id);
+            Assert.Contains("total: 2.5", row.Markup);
+        }
+
+        [Fact]
         public void SimpleRequestsShowTheServersAnswers()
         {
             var cut = Render<SimpleRequestPage>();

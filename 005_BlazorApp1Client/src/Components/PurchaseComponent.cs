@@ -66,7 +66,11 @@ namespace BlazorApp1.Client.Components
 			builder.AddContent(32, totalvalue);
 			builder.CloseElement();
 			builder.AddMarkupContent(33, "\r\n    ");
-			builder.AddMarkupContent(34, "<p>buyer: </p>\r\n    \r\n\r\n");
+			builder.OpenElement(34, "p");
+			builder.AddContent(35, "buyer: ");
+			builder.AddContent(36, buyer);
+			builder.CloseElement();
+			builder.AddMarkupContent(37, "\r\n    \r\n\r\n");
 			builder.CloseElement();
 		}
         //request parameter as gets input set by parent control to decide some aspect eg product doesnt get its id from the server,its sent in by parent control
@@ -84,6 +88,7 @@ namespace BlazorApp1.Client.Components
 		/// </summary>
 		protected override async Task OnParametersSetAsync() {//contacts server on page load
 			//get all products
+			products.Clear();
 			foreach(string productid in productsparam) {
 				// The query key is nameof(id), the string "id", so each product id is sent under
 				// the same parameter name the other components use.
@@ -91,8 +96,7 @@ namespace BlazorApp1.Client.Components
 			}
 		}
 		/// <summary>
-		/// Each parameter set adds to this list without clearing it, so setting parameters again
-		/// adds the same products a second time.
+		/// Emptied and filled anew on each parameter set.
 		/// </summary>
 		private List<ProductModel> products { get;set;} = new List<ProductModel>();
 		//notes---------

@@ -6,6 +6,7 @@ using Microsoft.AspNetCore.Components.CompilerServices;
 using Microsoft.AspNetCore.Components.RenderTree;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
+using Microsoft.JSInterop;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -18,6 +19,8 @@ namespace BlazorApp1.Client.Pages
     {
         [Inject]
         private System.Net.Http.HttpClient http { get; set; }
+        [Inject]
+        private IJSRuntime js { get; set; }
         /// <summary>
         /// Both lists start empty, not null, so the page shows the "not found" messages until a
         /// refresh button loads them.
@@ -110,12 +113,14 @@ namespace BlazorApp1.Client.Pages
             builder.CloseElement();
         }
         /// <summary>
-        /// The flag is ignored here. Any event, including one with false, makes that buyer the
-        /// chosen one.
+        /// True makes that buyer the chosen one; false unselects it if it is the chosen one.
         /// </summary>
         void BuyerCheckselected(System.Collections.Generic.KeyValuePair<string, bool> arg)
         {
-            buyer_selected = arg.Key;
+            if (arg.Value)
+                buyer_selected = arg.Key;
+            else if (buyer_selected == arg.Key)
+                buyer_selected = null;
         }
         void ProductCheckselected(System.Collections.Generic.KeyValuePair<string, bool> arg)
         {
@@ -152,20 +157,20 @@ namespace BlazorApp1.Client.Pages
             PurchaseModel tempobj = new PurchaseModel() { id = Guid.NewGuid().ToString(), datecreated = DateTime.UtcNow, buyer = buyer_selected, products = products_selected };
             try
             {
-                // Neither the reply nor an exception changes the page, and the selections remain
-                // as they were afterwards.
+                // A refusal or an exception is shown in an alert; the selections remain as they
+                // were afterwards.
                 if (await http.PostJsonAsync<bool>("/api/createpurchase", tempobj))
                 {
                     
                 }
                 else
                 {
-                    
+                    await js.InvokeAsync<object>("alert", "Something went wrong");
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                
+                await js.InvokeAsync<object>("alert", e.Message);
             }
         }
     }

@@ -29,17 +29,17 @@ namespace BlazorApp1.Client.Pages
                 foreach (var x in purchases)
                 {
                     builder.AddContent(0, "        ");
-                    // Each row receives id, buyer and creation time; the purchase's product list
-                    // is not passed on.
+                    // Each row receives id, buyer, creation time and the purchase's product ids.
                     builder.OpenComponent<PurchaseComponent>(1);
                     builder.AddAttribute(2, "id", RuntimeHelpers.TypeCheck<string>(x.id));
                     builder.AddAttribute(3, "buyer", RuntimeHelpers.TypeCheck<string>(x.buyer));
                     builder.AddAttribute(4, "datecreated", RuntimeHelpers.TypeCheck<DateTime>(x.datecreated));
+                    builder.AddAttribute(5, "productsparam", RuntimeHelpers.TypeCheck<List<string>>(x.products));
                     builder.CloseComponent();
-                    builder.AddMarkupContent(5, "\r\n");
+                    builder.AddMarkupContent(6, "\r\n");
                 }
             }
-            builder.AddMarkupContent(6, "\r\n}\r\n");
+            builder.AddMarkupContent(7, "\r\n}\r\n");
         }
 
         protected override async Task OnInitializedAsync()

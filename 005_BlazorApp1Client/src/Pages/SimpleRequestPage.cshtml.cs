@@ -59,9 +59,10 @@ namespace BlazorApp1.Client.Pages {
 			builder.CloseElement();
 		}
 		protected override Task OnInitializedAsync() {
-			// Adds to the shared injected client, so every request from it carries this header,
-			// and each new page instance adds the value again.
-			http.DefaultRequestHeaders.Add("headervalue", "tst");
+			// Adds to the shared injected client, so every request from it carries this header;
+			// a later page instance finds it there and does not add it again.
+			if (!http.DefaultRequestHeaders.Contains("headervalue"))
+				http.DefaultRequestHeaders.Add("headervalue", "tst");
 			return base.OnInitializedAsync();
 		}
 		async Task GetTest () {
