@@ -80,10 +80,10 @@ namespace BlazorApp1.Client.Components
 		/// </summary>
 		private ProductModel product;//the returned product object
 		/// <summary>
-		/// async void means the caller cannot await this or see its exceptions; the parent's
-		/// OnDelete handler runs without this method reporting back.
+		/// Returns a Task, so the click awaits the parent's OnDelete handler and sees its
+		/// exceptions.
 		/// </summary>
-		private async void delete(){
+		private async Task delete(){
 			await OnDelete.InvokeAsync(id);//send back id 
 		}
     }
