@@ -1,10 +1,13 @@
 using System;
+using System.Globalization;
 using System.Net;
 using System.Net.Http.Json;
+using System.Runtime.Loader;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.TestHost;
 using WebApplication1.Server;
+using WebApplication1.Server.DataLogic;
 using WebApplication1.Shared;
 using Xunit;
 
@@ -41,9 +44,30 @@ namespace WebApplication1.Hosted.Tests
         [Theory]
         [InlineData("/retrieveplayerstats?id=99")]
         [InlineData("/retrieveplayerstats")]
-        public async Task AnIdThatNoPlayerHasFails(string address)
+        public async Task AnIdThatNoPlayerHasIsNotFound(string address)
         {
-            await Assert.ThrowsAsync<ArgumentOutOfRangeException>(() => server.CreateClient().GetStringAsync(address));
+            Assert.Equal(HttpStatusCode.NotFound, (await server.CreateClient().GetAsync(address)).StatusCode);
+        }
+
+        /// <summary>
+        /// The players load once per process, so a fresh load context reads them under the culture.
+        /// </summary>
+        [Fact]
+        public async Task ThePlayersStartDatesAreReadUnderADayFirstCulture()
+        {
+            var players = new AssemblyLoadContext("day-first", true).LoadFromAssemblyPath(typeof(Players).Assembly.Location).GetType(typeof(Players).FullName);
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("en-GB");
+            try
+            {
+                var stats = await (Task<PlayerStatisticsItem>)players.GetMethod("RetrievePlayerStatistics").Invoke(null, new object[] { 1 });
+
+                Assert.Equal(new DateTime(2005, 8, 20), stats.datestarted);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Theory]

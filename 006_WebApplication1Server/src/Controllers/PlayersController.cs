@@ -32,11 +32,14 @@ namespace WebApplication1.Server.Controllers
 
         [Route("/retrieveplayerstats")]
         [HttpGet]
-        public async Task<PlayerStatisticsItem> GetPlayerStats(int id)
+        public async Task<ActionResult<PlayerStatisticsItem>> GetPlayerStats(int id)
         {
            // id binds from the query string; a missing id binds as 0, which matches no sample
-           // player.
-           return await Players.RetrievePlayerStatistics(id);
+           // player, and an id that matches none gets 404.
+           var stats = await Players.RetrievePlayerStatistics(id);
+           if (stats == null)
+               return NotFound();
+           return stats;
         }
 
 
