@@ -107,8 +107,8 @@ namespace BlazorApp1.Hosted.Tests
             var purchase = new PurchaseModel { id = NewId(), buyer = NewId(), datecreated = System.DateTime.UtcNow, products = new List<string> { pen.id } };
             await http.PostAsJsonAsync("/api/createpurchase", purchase);
             var cut = Render<PurchaseLookupPage>();
-            cut.WaitForAssertion(() => Assert.Contains(cut.FindComponents<BlazorApp1.Client.Components.PurchaseComponent>(), c => c.Instance.id == purchase.id));
-            var row = cut.FindComponents<BlazorApp1.Client.Components.PurchaseComponent>().Single(c => c.Instance.id == purchase.id);
+            IRenderedComponent<BlazorApp1.Client.Components.PurchaseComponent> row = null;
+            cut.WaitForAssertion(() => row = cut.FindComponents<BlazorApp1.Client.Components.PurchaseComponent>().Single(c => c.Instance.id == purchase.id));
             row.WaitForAssertion(() => Assert.Contains("total: 2.5", row.Markup));
             var renders = row.RenderCount;
 
