@@ -41,7 +41,7 @@ namespace BlazorApp1.Client.Pages
             builder.AddMarkupContent(5, " \r\n");
             builder.OpenElement(6, "p");
             builder.OpenElement(7, "button");
-            builder.AddAttribute(8, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => { Task v = Create(); return v; }));
+            builder.AddAttribute(8, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, Create));
             builder.AddContent(9, "Create");
             builder.CloseElement();
             builder.CloseElement();

@@ -62,7 +62,7 @@ namespace BlazorApp1.Client.Pages
             builder.AddMarkupContent(17, "\r\n");
             builder.OpenElement(18, "p");
             builder.OpenElement(19, "button");
-            builder.AddAttribute(20, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => { Task v = SubmitProduct(); return v; }));
+            builder.AddAttribute(20, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, SubmitProduct));
             builder.AddContent(21, "Submit");
             builder.CloseElement();
             builder.CloseElement();

@@ -64,7 +64,7 @@ namespace BlazorApp1.Client.Pages
             builder.AddMarkupContent(10, "       \r\n        ");
             builder.OpenElement(11, "p");
             builder.OpenElement(12, "button");
-            builder.AddAttribute(13, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => { Task v = RefreshBuyers(); return v; }));
+            builder.AddAttribute(13, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, RefreshBuyers));
             builder.AddContent(14, "Refresh buyers");
             builder.CloseElement();
             builder.CloseElement();
@@ -95,7 +95,7 @@ namespace BlazorApp1.Client.Pages
             builder.AddMarkupContent(27, "\r\n        ");
             builder.OpenElement(28, "p");
             builder.OpenElement(29, "button");
-            builder.AddAttribute(30, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => { Task v = RefreshProducts(); return v; }));
+            builder.AddAttribute(30, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, RefreshProducts));
             builder.AddContent(31, "Refresh products");
             builder.CloseElement();
             builder.CloseElement();
