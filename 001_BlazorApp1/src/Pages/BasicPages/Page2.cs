@@ -18,7 +18,7 @@ namespace BlazorApp1.Pages.BasicPages
             builder.AddMarkupContent(0, "<p>Basic page 2</p>\r\n");
             builder.OpenElement(1, "p");
             builder.OpenElement(2, "button");
-            builder.AddAttribute(3, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>((object)this, new Action(TestNavigate)));
+            builder.AddAttribute(3, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, new Action(TestNavigate)));
             builder.AddContent(4, "Go to page 1");
             builder.CloseElement();
             builder.CloseElement();

@@ -17,9 +17,9 @@ namespace BlazorApp1.Pages.Calculators {
             __builder.OpenElement(2, "input");
             __builder.AddAttribute(3, "class", "inputstyle");
             __builder.AddAttribute(4, "placeholder", "A");
-            __builder.AddAttribute(5, "value", BindConverter.FormatValue(A, (CultureInfo)null));
+            __builder.AddAttribute(5, "value", BindConverter.FormatValue(A, null));
             // A null culture makes the binder use the current culture for parsing and formatting.
-            __builder.AddAttribute(6, "onchange", EventCallback.Factory.CreateBinder(this, new Action<double>(__value => A = __value), A, (CultureInfo)null));
+            __builder.AddAttribute(6, "onchange", EventCallback.Factory.CreateBinder(this, new Action<double>(__value => A = __value), A, null));
             __builder.SetUpdatesAttributeName("value");
             __builder.CloseElement();
             __builder.AddMarkupContent(7, " = 2\u03C0 * ");
@@ -27,8 +27,8 @@ namespace BlazorApp1.Pages.Calculators {
             __builder.OpenElement(8, "input");
             __builder.AddAttribute(9, "class", "inputstyle");
             __builder.AddAttribute(10, "placeholder", "r");
-            __builder.AddAttribute(11, "value", BindConverter.FormatValue(r, (CultureInfo)null));
-            __builder.AddAttribute(12, "onchange", EventCallback.Factory.CreateBinder(this, new Action<double>(__value => r = __value), r, (CultureInfo)null));
+            __builder.AddAttribute(11, "value", BindConverter.FormatValue(r, null));
+            __builder.AddAttribute(12, "onchange", EventCallback.Factory.CreateBinder(this, new Action<double>(__value => r = __value), r, null));
             __builder.SetUpdatesAttributeName("value");
             __builder.CloseElement();
             __builder.AddContent(13, " * ");
@@ -36,8 +36,8 @@ namespace BlazorApp1.Pages.Calculators {
             __builder.OpenElement(14, "input");
             __builder.AddAttribute(15, "class", "inputstyle");
             __builder.AddAttribute(16, "placeholder", "h");
-            __builder.AddAttribute(17, "value", BindConverter.FormatValue(h, (CultureInfo)null));
-            __builder.AddAttribute(18, "onchange", EventCallback.Factory.CreateBinder(this, new Action<double>(__value => h = __value), h, (CultureInfo)null));
+            __builder.AddAttribute(17, "value", BindConverter.FormatValue(h, null));
+            __builder.AddAttribute(18, "onchange", EventCallback.Factory.CreateBinder(this, new Action<double>(__value => h = __value), h, null));
             __builder.SetUpdatesAttributeName("value");
             __builder.CloseElement();
             __builder.AddMarkupContent(19, " \r\n     + 2\u03C0 * ");
@@ -46,8 +46,8 @@ namespace BlazorApp1.Pages.Calculators {
             __builder.OpenElement(20, "input");
             __builder.AddAttribute(21, "class", "inputstyle");
             __builder.AddAttribute(22, "placeholder", "r");
-            __builder.AddAttribute(23, "value", BindConverter.FormatValue(r, (CultureInfo)null));
-            __builder.AddAttribute(24, "onchange", EventCallback.Factory.CreateBinder(this, new Action<double>(__value => r = __value), r, (CultureInfo)null));
+            __builder.AddAttribute(23, "value", BindConverter.FormatValue(r, null));
+            __builder.AddAttribute(24, "onchange", EventCallback.Factory.CreateBinder(this, new Action<double>(__value => r = __value), r, null));
             __builder.SetUpdatesAttributeName("value");
             __builder.CloseElement();
             __builder.AddMarkupContent(25, "<sup>2</sup>");

@@ -1,6 +1,7 @@
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Routing;
+using Microsoft.AspNetCore.Components.Web;
 
 using WebApplication1.Shared;
 
@@ -31,7 +32,7 @@ namespace WebApplication1.Pages.Components
             builder.AddMarkupContent(2, "\r\n    ");
             builder.OpenElement(3, "p");
             builder.OpenElement(4, "button");
-            builder.AddAttribute<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(5, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>((System.Object)this, new System.Func<System.Threading.Tasks.Task>(this.RemoveClicked)));
+            builder.AddAttribute(5, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, RemoveClicked));
             builder.AddContent(6, "Remove");
             builder.CloseElement();
             builder.CloseElement();
@@ -39,21 +40,21 @@ namespace WebApplication1.Pages.Components
             builder.AddMarkupContent(8, "<p>description:</p>\r\n    ");
             builder.OpenElement(9, "p");
             builder.OpenElement(10, "input");
-            builder.AddAttribute<Microsoft.AspNetCore.Components.ChangeEventArgs>(11, "onchange", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.ChangeEventArgs>((System.Object)this, new System.Func<Microsoft.AspNetCore.Components.ChangeEventArgs, System.Threading.Tasks.Task>(this.DescriptionChanged)));
+            builder.AddAttribute(11, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, DescriptionChanged));
             builder.CloseElement();
             builder.CloseElement();
             builder.AddMarkupContent(12, "\r\n    ");
             builder.AddMarkupContent(13, "<p>value:</p>\r\n    ");
             builder.OpenElement(14, "p");
             builder.OpenElement(15, "input");
-            builder.AddAttribute<Microsoft.AspNetCore.Components.ChangeEventArgs>(16, "onchange", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.ChangeEventArgs>((System.Object)this, new System.Action<Microsoft.AspNetCore.Components.ChangeEventArgs>(this.ValueChanged)));
+            builder.AddAttribute(16, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, ValueChanged));
             builder.CloseElement();
             builder.CloseElement();
             builder.AddMarkupContent(17, "\r\n\r\n    ");
             builder.AddMarkupContent(18, "<p>tax:</p>\r\n    ");
             builder.OpenElement(19, "p");
             builder.OpenElement(20, "input");
-            builder.AddAttribute<Microsoft.AspNetCore.Components.ChangeEventArgs>(21, "onchange", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.ChangeEventArgs>((System.Object)this, new System.Action<Microsoft.AspNetCore.Components.ChangeEventArgs>(this.TaxChanged)));
+            builder.AddAttribute(21, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, TaxChanged));
             builder.CloseElement();
             builder.CloseElement();
             builder.AddMarkupContent(22, "\r\n\r\n    ");
