@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components;
-using WebApplication1.Pages;
 
 namespace WebApplication1.Pages
 {
@@ -22,7 +21,6 @@ namespace WebApplication1.Pages
                 builder.CloseComponent();
             }
         }
-        #pragma warning restore 1998
 
         /// <summary>
         /// Created at field initialization so it is never null when initialization adds to it.
