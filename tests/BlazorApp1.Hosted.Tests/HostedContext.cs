@@ -9,9 +9,6 @@ using Microsoft.AspNetCore.TestHost;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
-// The server's store is a set of plain static lists, so the test classes take turns with it.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace BlazorApp1.Hosted.Tests
 {
     /// <summary>

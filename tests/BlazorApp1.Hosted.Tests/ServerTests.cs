@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Json;
 using System.Threading.Tasks;
@@ -50,6 +51,22 @@ namespace BlazorApp1.Hosted.Tests
             var details = await http.GetFromJsonAsync<BuyerModel>("/api/getbuyerdetails?id=" + buyer.id);
 
             Assert.Equal(("Ann", 9.0), (details.name, details.totalspent));
+        }
+
+        [Fact]
+        public async Task PurchasesAndTotalsAskedForAtOnceAllSucceedAndAllCount()
+        {
+            var buyer = new BuyerModel { id = NewId(), name = "Ann" };
+            await Post("/api/createbuyer", buyer);
+            var requests = new List<Task<HttpResponseMessage>>();
+            for (var i = 0; i < 200; i++)
+            {
+                requests.Add(http.PostAsJsonAsync("/api/createpurchase", new PurchaseModel { id = NewId(), buyer = buyer.id, products = new List<string>() }));
+                requests.Add(http.GetAsync("/api/getbuyerdetails?id=" + buyer.id));
+            }
+
+            Assert.All(await Task.WhenAll(requests), response => Assert.True(response.IsSuccessStatusCode));
+            Assert.Equal(200, (await http.GetFromJsonAsync<List<PurchaseModel>>("/api/getpurchaselist")).Count(p => p.buyer == buyer.id));
         }
 
         [Fact]

@@ -11,11 +11,12 @@ namespace BlazorApp1.Server.DataLogic
 
         /// <summary>
         /// In-memory store shared by every request; the lists start empty and live until the
-        /// process stops.
+        /// process stops. Requests run at the same time, so every method holds StoreLock.
         /// </summary>
         private static List<BuyerModel> BuyersList = new List<BuyerModel>();
         private static List<ProductModel> ProductsList = new List<ProductModel>();
         private static List<PurchaseModel> PurchasesList = new List<PurchaseModel>();
+        private static readonly object StoreLock = new object();
 
 
         /// <summary>
@@ -23,16 +24,20 @@ namespace BlazorApp1.Server.DataLogic
         /// </summary>
         public static Task<bool> CreateBuyer(BuyerModel buyer)
         {
-            if (BuyersList.Any(x => x.id == buyer.id))
-                return Task.FromResult(false);
+            lock (StoreLock)
+            {
+                if (BuyersList.Any(x => x.id == buyer.id))
+                    return Task.FromResult(false);
 
-            BuyersList.Add(buyer);
-            return Task.FromResult(true);
+                BuyersList.Add(buyer);
+                return Task.FromResult(true);
+            }
         }
 
         public static Task<List<string>> RetrieveBuyerList()
         {
-            return Task.FromResult(BuyersList.Select(x => x.id).ToList());
+            lock (StoreLock)
+                return Task.FromResult(BuyersList.Select(x => x.id).ToList());
         }
 
         /// <summary>
@@ -41,15 +46,18 @@ namespace BlazorApp1.Server.DataLogic
         /// </summary>
         public static Task<BuyerModel> RetrieveBuyerDetails(string id)
         {
-            var dbrec = BuyersList.FirstOrDefault(x => x.id == id);
-            if (dbrec == null)
-                return Task.FromResult<BuyerModel>(null);
+            lock (StoreLock)
+            {
+                var dbrec = BuyersList.FirstOrDefault(x => x.id == id);
+                if (dbrec == null)
+                    return Task.FromResult<BuyerModel>(null);
 
-            var totalspent = PurchasesList.Where(x => x.buyer == id)
-                .SelectMany(x => x.products)
-                .Sum(productid => ProductsList.Where(p => p.id == productid).Sum(p => p.value));
+                var totalspent = PurchasesList.Where(x => x.buyer == id)
+                    .SelectMany(x => x.products)
+                    .Sum(productid => ProductsList.Where(p => p.id == productid).Sum(p => p.value));
 
-            return Task.FromResult(new BuyerModel() { id = dbrec.id, name = dbrec.name, totalspent = totalspent });
+                return Task.FromResult(new BuyerModel() { id = dbrec.id, name = dbrec.name, totalspent = totalspent });
+            }
         }
 
         /// <summary>
@@ -57,11 +65,14 @@ namespace BlazorApp1.Server.DataLogic
         /// </summary>
         public static Task<bool> CreateProduct(ProductModel product)
         {
-            if (ProductsList.Any(x => x.id == product.id))
-                return Task.FromResult(false);
+            lock (StoreLock)
+            {
+                if (ProductsList.Any(x => x.id == product.id))
+                    return Task.FromResult(false);
 
-            ProductsList.Add(product);
-            return Task.FromResult(true);
+                ProductsList.Add(product);
+                return Task.FromResult(true);
+            }
         }
 
         /// <summary>
@@ -69,12 +80,14 @@ namespace BlazorApp1.Server.DataLogic
         /// </summary>
         public static Task<List<string>> RetrieveProductList()
         {
-            return Task.FromResult(ProductsList.Where(x => x.available).Select(x => x.id).ToList());
+            lock (StoreLock)
+                return Task.FromResult(ProductsList.Where(x => x.available).Select(x => x.id).ToList());
         }
 
         public static Task<ProductModel> RetrieveProductDetails(string id)
         {
-            return Task.FromResult(ProductsList.FirstOrDefault(x => x.id == id));
+            lock (StoreLock)
+                return Task.FromResult(ProductsList.FirstOrDefault(x => x.id == id));
         }
 
         /// <summary>
@@ -83,23 +96,31 @@ namespace BlazorApp1.Server.DataLogic
         /// </summary>
         public static Task<bool> RemoveProduct(string id)
         {
-            var dbrec = ProductsList.FirstOrDefault(x => x.id == id && x.available);
-            if (dbrec == null)
-                return Task.FromResult(false);
+            lock (StoreLock)
+            {
+                var dbrec = ProductsList.FirstOrDefault(x => x.id == id && x.available);
+                if (dbrec == null)
+                    return Task.FromResult(false);
 
-            dbrec.available = false;
-            return Task.FromResult(true);
+                dbrec.available = false;
+                return Task.FromResult(true);
+            }
         }
 
         public static Task<bool> CreatePurchase(PurchaseModel purchase)
         {
-            PurchasesList.Add(purchase);
+            lock (StoreLock)
+                PurchasesList.Add(purchase);
             return Task.FromResult(true);
         }
 
+        /// <summary>
+        /// A copy, since the reply is written after the lock is let go
+        /// </summary>
         public static Task<List<PurchaseModel>> RetrievePurchaseList()
         {
-            return Task.FromResult(PurchasesList);
+            lock (StoreLock)
+                return Task.FromResult(PurchasesList.ToList());
         }
 
     }
